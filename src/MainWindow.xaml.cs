@@ -48,9 +48,8 @@ namespace ADForestName
                 // Forest.GetCurrentForest can block while it contacts the domain, so it runs on a
                 // worker thread; the await resumes on the UI thread, which is required before
                 // touching the controls below.
-                var oForest = await Task.Run(() => Forest.GetCurrentForest());
-
-                txtForestName.Text = oForest.Name;
+                using (var oForest = await Task.Run(() => Forest.GetCurrentForest()))
+                    txtForestName.Text = oForest.Name;
                 txtForestName.IsEnabled = true;
                 txtForestName.FontStyle = FontStyles.Normal;
                 btnCopy.IsEnabled = true;
